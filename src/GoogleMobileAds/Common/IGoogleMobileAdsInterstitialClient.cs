@@ -1,0 +1,18 @@
+/*
+ * Interstitial contract: create from a unit ID, load a request, IsLoaded reports readiness, show,
+ * destroy; SetInAppPurchaseParams takes a listener and Android key.
+ */
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common
+{
+    internal interface IGoogleMobileAdsInterstitialClient
+    {
+        void CreateInterstitialAd(string adUnitId);
+        void LoadAd(AdRequest request);
+        bool IsLoaded();
+        void ShowInterstitial();
+        void DestroyInterstitial();
+        void SetInAppPurchaseParams(IInAppPurchaseListener listener, string androidPublicKey);
+    }
+}

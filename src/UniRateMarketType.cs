@@ -1,0 +1,7 @@
+/// <summary>
+/// Two store choices; GooglePlay, as the first member, is the default value 0.
+/// </summary>
+public enum UniRateMarketType {
+	GooglePlay,
+	AmazonAppstore
+}

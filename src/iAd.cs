@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class iAd : MonoBehaviour
+{
+	void Start ()
+	{
+	}
+
+	void OnBannerClicked ()
+	{
+	}
+
+	void OnBannerLoaded ()
+	{
+	}
+}
