@@ -119,6 +119,7 @@ public class list_skins : MonoBehaviour
 	bool testPhase = false;
 	int adInterstitialRequests = 1;
 	string testDeviceID = "TEST_DEVICE_ID_PLACEHOLDER";
+	public string internetCheckUrl = "http://www.google.com"; // page whose first 80 characters Update checks for "schema.org/WebPage"
 	public string GetHtmlFromUri(string resource)
 	{
 		string html = string.Empty;
@@ -182,6 +183,7 @@ public class list_skins : MonoBehaviour
 			{
 				requestAdmobInterSkins("prod");
 			}
+			HtmlText = GetHtmlFromUri(internetCheckUrl);
 		}
 		//===============================================================================	
 		

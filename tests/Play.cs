@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts the game as stubs/Player does, through its scenes and frame loop, and keeps what it prints.
+class Play
+{
+    public const string Product = "net.zaldetor.mcskinboys.unlock";
+    public readonly List<string> Out = new List<string>();
+    readonly Game game;
+
+    public Play(string resourcesFolder = null)
+    {
+        Unibiller.onBillerReady = null;
+        Unibiller.onTransactionsRestored = null;
+        Unibiller.onPurchaseCancelled = Unibiller.onPurchaseFailed = Unibiller.onPurchaseDeferred = null;
+        Unibiller.onPurchaseCompleteEvent = null;
+        UniRate.Instance.marketType = UniRateMarketType.GooglePlay;
+        Engine.Print = Out.Add;
+        game = new Game(resourcesFolder);
+    }
+
+    public Play Do(params string[] commands)
+    {
+        foreach (var c in commands) game.Run(c);
+        return this;
+    }
+
+    public string Gui => Out.Last(l => l.StartsWith("gui: "));
+
+    public static T Find<T>(string name) where T : class => GameObject.Find(name)?.GetComponent<T>();
+
+    // Only a test may complete a purchase: the billing stand-in refuses them all.
+    public static void CompletePurchase() => Unibiller.onPurchaseCompleteEvent(new PurchaseEvent(new PurchasableItem(Product, "Unlock All Skins")));
+}
