@@ -179,6 +179,7 @@ namespace UnityEngine
             PlayerPrefs.values.Clear();
             Screen.width = 480;
             Screen.height = 800;
+            Resources.Folder = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
         }
 
         internal static void Load(int scene, bool add)

@@ -47,7 +47,8 @@ namespace UnityEngine
 
     public static class Resources
     {
-        public static string Folder = Path.Combine(AppContext.BaseDirectory, "Resources");
+        // Set beside the running assembly by Engine.Reset, unless set after it.
+        public static string Folder;
 
         // The file whose name, less its last extension, is the path: a PNG is a Texture2D, any other a TextAsset.
         public static Object Load(string path)
