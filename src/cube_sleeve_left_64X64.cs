@@ -33,10 +33,10 @@ public class cube_sleeve_left_64X64 : MonoBehaviour
 		uvs [18] = new Vector2 (0.9375f, 0.0f);
 
 		///left3
-		uvs [23] = new Vector2 (0.875f, 0.1875f);
-		uvs [21] = new Vector2 (0.9375f, 0.1875f);
-		uvs [20] = new Vector2 (0.875f, 0.0f);
-		uvs [22] = new Vector2 (0.9375f, 0.0f);
+		uvs [23] = new Vector2 (0.75f, 0.1875f);
+		uvs [21] = new Vector2 (0.8125f, 0.1875f);
+		uvs [20] = new Vector2 (0.75f, 0.0f);
+		uvs [22] = new Vector2 (0.8125f, 0.0f);
 
 
 		///Front 0

@@ -36,3 +36,38 @@ class Play
     // Only a test may complete a purchase: the billing stand-in refuses them all.
     public static void CompletePurchase() => Unibiller.onPurchaseCompleteEvent(new PurchaseEvent(new PurchasableItem(Product, "Unlock All Skins")));
 }
+
+// A page on this machine that answers every request with the given status and body.
+class Page : System.IDisposable
+{
+    readonly System.Net.HttpListener listener = new System.Net.HttpListener();
+    public readonly string Url = $"http://127.0.0.1:{FreePort()}/";
+
+    public Page(string body, int status = 200)
+    {
+        listener.Prefixes.Add(Url);
+        listener.Start();
+        System.Threading.Tasks.Task.Run(async () =>
+        {
+            while (true)
+            {
+                var context = await listener.GetContextAsync();
+                context.Response.StatusCode = status;
+                await context.Response.OutputStream.WriteAsync(System.Text.Encoding.UTF8.GetBytes(body));
+                context.Response.Close();
+            }
+        });
+    }
+
+    // A port nothing listens on once this returns.
+    public static int FreePort()
+    {
+        var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        probe.Start();
+        var port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
+    }
+
+    public void Dispose() => listener.Close();
+}
