@@ -96,23 +96,16 @@ public class SkinListTests
         Assert.False(Skins.skinDetail);
     }
 
-    static void Touch(TouchPhase phase, Vector2 at)
-    {
-        Input.touches = new[] { new Touch { phase = phase, position = at } };
-        Engine.Frame();
-        Input.touches = new Touch[0];
-    }
-
     [Fact]
     public void AShortTapOpensASkin_AFreeUserSeesTheAdFirst_ALongPressOrAFlickOpensNothing()
     {
         var play = List();
         Vector2 head = Camera.main.WorldToScreenPoint(GameObject.Find("cube_head_2").transform.position);
-        Touch(TouchPhase.Began, head);
-        for (int i = 0; i < 9; i++) Touch(TouchPhase.Moved, head);
-        Touch(TouchPhase.Ended, head);
-        Touch(TouchPhase.Began, head);
-        Touch(TouchPhase.Ended, new Vector2(head.x, head.y + 100));
+        Play.Touch(TouchPhase.Began, head);
+        for (int i = 0; i < 9; i++) Play.Touch(TouchPhase.Moved, head);
+        Play.Touch(TouchPhase.Ended, head);
+        Play.Touch(TouchPhase.Began, head);
+        Play.Touch(TouchPhase.Ended, new Vector2(head.x, head.y + 100));
         Assert.False(Skins.skinDetail);
 
         play.Do("tap cube_head_2");

@@ -5,13 +5,6 @@ using Xunit;
 
 public class StandaloneTests
 {
-    static void Touch(TouchPhase phase, float x, float y)
-    {
-        Input.touches = new[] { new Touch { phase = phase, position = new Vector2(x, y) } };
-        Engine.Frame();
-        Input.touches = new Touch[0];
-    }
-
     [Fact]
     public void CameraDragPansFromWherePressedByTheNegatedWorldDifference_WithoutACameraItStays()
     {
@@ -21,17 +14,17 @@ public class StandaloneTests
         var cam = new GameObject("Camera") { tag = "MainCamera" }.AddComponent<Camera>();
         var panned = new GameObject("map").AddComponent<camera_drag>().transform;
         panned.position = new Vector3(1, 10, 0);
-        Touch(TouchPhase.Began, 100, 100);
-        Touch(TouchPhase.Moved, 150, 180);
-        Touch(TouchPhase.Moved, 200, 260);
+        Play.Touch(TouchPhase.Began, new Vector2(100, 100));
+        Play.Touch(TouchPhase.Moved, new Vector2(150, 180));
+        Play.Touch(TouchPhase.Moved, new Vector2(200, 260));
         var step = cam.ScreenToWorldPoint(new Vector3(200, 260, 10)) - cam.ScreenToWorldPoint(new Vector3(100, 100, 10));
         Assert.Equal(new Vector3(1, 10, 0) - step, panned.position);
-        Touch(TouchPhase.Ended, 200, 260);
+        Play.Touch(TouchPhase.Ended, new Vector2(200, 260));
 
         cam.gameObject.tag = "Untagged";
         var stayed = panned.position;
-        Touch(TouchPhase.Began, 100, 100);
-        Touch(TouchPhase.Moved, 300, 100);
+        Play.Touch(TouchPhase.Began, new Vector2(100, 100));
+        Play.Touch(TouchPhase.Moved, new Vector2(300, 100));
         Assert.Equal(stayed, panned.position);
         Assert.StartsWith("exception: NullReferenceException", output.Last());
     }
