@@ -188,9 +188,9 @@ namespace UnityEngine
             additive = add;
         }
 
-        public static void LoadScene(int scene)
+        public static void LoadScene(int scene, bool add = false)
         {
-            if (!additive) objects.Clear();
+            if (!add) objects.Clear();
             pressed = null;
             BuildScene(scene);
             Print("scene: " + scene);
@@ -232,8 +232,7 @@ namespace UnityEngine
             {
                 var scene = sceneToLoad;
                 sceneToLoad = -1;
-                LoadScene(scene);
-                additive = false;
+                LoadScene(scene, additive);
             }
         }
 
