@@ -33,14 +33,6 @@ class Play
 
     public static T Find<T>(string name) where T : class => GameObject.Find(name)?.GetComponent<T>();
 
-    // One frame of the player's frame loop with one finger at the given point.
-    public static void Touch(TouchPhase phase, Vector2 at)
-    {
-        Input.touches = new[] { new Touch { phase = phase, position = at } };
-        Engine.Frame();
-        Input.touches = new Touch[0];
-    }
-
     // Only a test may complete a purchase: the billing stand-in refuses them all.
     public static void CompletePurchase() => Unibiller.onPurchaseCompleteEvent(new PurchaseEvent(new PurchasableItem(Product, "Unlock All Skins")));
 }

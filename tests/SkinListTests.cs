@@ -101,11 +101,11 @@ public class SkinListTests
     {
         var play = List();
         Vector2 head = Camera.main.WorldToScreenPoint(GameObject.Find("cube_head_2").transform.position);
-        Play.Touch(TouchPhase.Began, head);
-        for (int i = 0; i < 9; i++) Play.Touch(TouchPhase.Moved, head);
-        Play.Touch(TouchPhase.Ended, head);
-        Play.Touch(TouchPhase.Began, head);
-        Play.Touch(TouchPhase.Ended, new Vector2(head.x, head.y + 100));
+        Game.Touching(TouchPhase.Began, head);
+        for (int i = 0; i < 9; i++) Game.Touching(TouchPhase.Moved, head);
+        Game.Touching(TouchPhase.Ended, head);
+        Game.Touching(TouchPhase.Began, head);
+        Game.Touching(TouchPhase.Ended, new Vector2(head.x, head.y + 100));
         Assert.False(Skins.skinDetail);
 
         play.Do("tap cube_head_2");

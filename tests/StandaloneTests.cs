@@ -14,17 +14,17 @@ public class StandaloneTests
         var cam = new GameObject("Camera") { tag = "MainCamera" }.AddComponent<Camera>();
         var panned = new GameObject("map").AddComponent<camera_drag>().transform;
         panned.position = new Vector3(1, 10, 0);
-        Play.Touch(TouchPhase.Began, new Vector2(100, 100));
-        Play.Touch(TouchPhase.Moved, new Vector2(150, 180));
-        Play.Touch(TouchPhase.Moved, new Vector2(200, 260));
+        Game.Touching(TouchPhase.Began, new Vector2(100, 100));
+        Game.Touching(TouchPhase.Moved, new Vector2(150, 180));
+        Game.Touching(TouchPhase.Moved, new Vector2(200, 260));
         var step = cam.ScreenToWorldPoint(new Vector3(200, 260, 10)) - cam.ScreenToWorldPoint(new Vector3(100, 100, 10));
         Assert.Equal(new Vector3(1, 10, 0) - step, panned.position);
-        Play.Touch(TouchPhase.Ended, new Vector2(200, 260));
+        Game.Touching(TouchPhase.Ended, new Vector2(200, 260));
 
         cam.gameObject.tag = "Untagged";
         var stayed = panned.position;
-        Play.Touch(TouchPhase.Began, new Vector2(100, 100));
-        Play.Touch(TouchPhase.Moved, new Vector2(300, 100));
+        Game.Touching(TouchPhase.Began, new Vector2(100, 100));
+        Game.Touching(TouchPhase.Moved, new Vector2(300, 100));
         Assert.Equal(stayed, panned.position);
         Assert.StartsWith("exception: NullReferenceException", output.Last());
     }

@@ -72,7 +72,8 @@ public class Game
         }
     }
 
-    static void Touching(TouchPhase phase, Vector2 at)
+    // One frame with one finger at the given point.
+    public static void Touching(TouchPhase phase, Vector2 at)
     {
         Input.touches = new[] { new Touch { phase = phase, position = at } };
         Engine.Frame();
