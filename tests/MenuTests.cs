@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -45,9 +44,7 @@ public class MenuJobTests
     [Fact]
     public void WithoutAnInventoryTheMenuLogsItsErrorAndTurnsOff()
     {
-        var folder = Directory.CreateTempSubdirectory().FullName;
-        File.Copy(Path.Combine(Resources.Folder, "buttons", "button_bg_01.png"), Path.Combine(Directory.CreateDirectory(Path.Combine(folder, "buttons")).FullName, "button_bg_01.png"));
-        var play = new Play(folder).Do("wait 3");
+        var play = new Play(Play.ResourcesWith("buttons/button_bg_01.png")).Do("wait 3");
         Assert.Equal(new[] { "scene: 0", "error: ilk once IAP leri hazirlamalisin" }, play.Out);
         Assert.Null(GameObject.Find("menu"));
     }

@@ -33,6 +33,18 @@ class Play
 
     public static T Find<T>(string name) where T : class => GameObject.Find(name)?.GetComponent<T>();
 
+    // A new Resources folder holding only the given files of the game's own.
+    public static string ResourcesWith(params string[] files)
+    {
+        var folder = System.IO.Directory.CreateTempSubdirectory().FullName;
+        foreach (var file in files)
+        {
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.Combine(folder, file)));
+            System.IO.File.Copy(System.IO.Path.Combine(Resources.Folder, file), System.IO.Path.Combine(folder, file));
+        }
+        return folder;
+    }
+
     // Only a test may complete a purchase: the billing stand-in refuses them all.
     public static void CompletePurchase() => Unibiller.onPurchaseCompleteEvent(new PurchaseEvent(new PurchasableItem(Product, "Unlock All Skins")));
 }

@@ -38,13 +38,7 @@ public class SkinListTests
         Assert.Equal(12, GameObject.Find("skin_19").transform.childCount);
         Assert.Equal(new[] { "lock" }, GameObject.FindGameObjectsWithTag("lockers").Select(l => l.name));
 
-        var folder = Directory.CreateTempSubdirectory().FullName;
-        foreach (var file in new[] { "unibillInventory.json.txt", "buttons/button_bg_01.png", "boy_skins/0003.png", "boy_skins/0004.png" })
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(folder, file)));
-            File.Copy(Path.Combine(Resources.Folder, file), Path.Combine(folder, file));
-        }
-        List(folder);
+        List(Play.ResourcesWith("unibillInventory.json.txt", "buttons/button_bg_01.png", "boy_skins/0003.png", "boy_skins/0004.png"));
         Assert.Equal(new[] { 12, 7 }, new[] { "skin_0", "skin_1" }.Select(s => GameObject.Find(s).transform.childCount));
         Assert.Null(GameObject.Find("skin_2"));
         Assert.Equal("0004", GameObject.Find("cube_head_1").GetComponent<Renderer>().material.mainTexture.name);
