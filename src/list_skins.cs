@@ -477,13 +477,16 @@ public class list_skins : MonoBehaviour
 		{	
 			if(skinDetail)
 			{
-				if(testPhase)
+				if(appPurchasedListSkins < 1)
 				{
-					requestAdmobInterSkins("test");
-				}
-				else
-				{
-					requestAdmobInterSkins("prod");
+					if(testPhase)
+					{
+						requestAdmobInterSkins("test");
+					}
+					else
+					{
+						requestAdmobInterSkins("prod");
+					}
 				}
 				
 				adShowed = false;
@@ -498,7 +501,10 @@ public class list_skins : MonoBehaviour
 				GameObject[] gos = (GameObject[])Resources.FindObjectsOfTypeAll(typeof(GameObject));
 				foreach(GameObject go in gos)
 				{
-					go.SetActive(true);
+					if(go.tag == "skins")
+					{
+						go.SetActive(true);
+					}
 				}
 				
 				if(appPurchasedListSkins > 0)
@@ -1166,6 +1172,10 @@ UnityEngine.Vector2 getWorldPoint(Vector2 screenPoint)
 	{
 		string adUnitID = "ca-app-pub-0000000000000000/1111111111";
 
+		if(interstitial != null)
+		{
+			interstitial.Destroy();
+		}
 		interstitial = new InterstitialAd(adUnitID);
 		
 		AdRequest request;

@@ -262,7 +262,7 @@ public class menu : MonoBehaviour {
                     "minecraft,skins,minecraft skins" +
                     "&hashtags=" +
                     "minecraft,minecraftskins" +
-                    "&amp;lang=" +
+                    "&lang=" +
                     WWW.EscapeURL(TWEET_LANGUAGE));
 			}
 

@@ -155,7 +155,10 @@ public class SkinListTests
         var play = List();
         var listCamera = Camera.main.transform.position;
         var requests = play.Out.Count(l => l.StartsWith("ad: interstitial") && l.Contains(" loaded "));
+        var hidden = new GameObject("hidden");
+        hidden.SetActive(false);
         play.Do("tap cube_head_2", "wait 2", "press Back", "wait 1");
+        Assert.False(hidden.activeSelf);
         Assert.Equal(listCamera, Camera.main.transform.position);
         Assert.Equal(20, GameObject.FindGameObjectsWithTag("skins").Length);
         Assert.Equal(requests + 1, play.Out.Count(l => l.StartsWith("ad: interstitial") && l.Contains(" loaded ")));
