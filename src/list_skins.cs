@@ -218,7 +218,7 @@ public class list_skins : MonoBehaviour
 		}
 		else
 		{
-			buttonSavePosition = new Rect (Screen.width - width, (int)(Screen.height*0.1), (int)(width), (int)(height));
+			buttonSavePosition = new Rect (Screen.width - width, (int)(Screen.height*0.1), width, height);
 			buttonReturnPosition = new Rect (0, (int)(Screen.height*0.1), width/2, height);
 		}
 		
@@ -835,42 +835,42 @@ void mcBodyAdd(Texture2D textu)
 	// MaterialAssign
 	//=====================================
 	cubeed_head.GetComponent<Renderer>().material = matStandard;
-	cubeed_head.GetComponent<Renderer>().material.mainTexture = textu as Texture;
+	cubeed_head.GetComponent<Renderer>().material.mainTexture = textu;
 
 	cubeed_hat.GetComponent<Renderer>().material = matTransparent;
-	cubeed_hat.GetComponent<Renderer>().material.mainTexture = textu as Texture;
+	cubeed_hat.GetComponent<Renderer>().material.mainTexture = textu;
 	
 	cubeed_body.GetComponent<Renderer>().material = matStandard;
-	cubeed_body.GetComponent<Renderer>().material.mainTexture = textu as Texture;
+	cubeed_body.GetComponent<Renderer>().material.mainTexture = textu;
 	
 	cubeed_leg_left.GetComponent<Renderer>().material = matStandard;
-	cubeed_leg_left.GetComponent<Renderer>().material.mainTexture = textu as Texture;
+	cubeed_leg_left.GetComponent<Renderer>().material.mainTexture = textu;
 
 	cubeed_leg_right.GetComponent<Renderer>().material = matStandard;
-	cubeed_leg_right.GetComponent<Renderer>().material.mainTexture = textu as Texture;
+	cubeed_leg_right.GetComponent<Renderer>().material.mainTexture = textu;
 
 	cubeed_arm_right.GetComponent<Renderer>().material = matStandard;
-	cubeed_arm_right.GetComponent<Renderer>().material.mainTexture = textu as Texture;
+	cubeed_arm_right.GetComponent<Renderer>().material.mainTexture = textu;
 
 	cubeed_arm_left.GetComponent<Renderer>().material = matStandard;
-	cubeed_arm_left.GetComponent<Renderer>().material.mainTexture = textu as Texture;
+	cubeed_arm_left.GetComponent<Renderer>().material.mainTexture = textu;
 	
 	if(is64x64==true)
 	{
 			cube_jacket.GetComponent<Renderer>().material = matTransparent;
-			cube_jacket.GetComponent<Renderer>().material.mainTexture = textu as Texture;
+			cube_jacket.GetComponent<Renderer>().material.mainTexture = textu;
 			
 			cube_pant_right.GetComponent<Renderer>().material = matTransparent;
-			cube_pant_right.GetComponent<Renderer>().material.mainTexture = textu as Texture;
+			cube_pant_right.GetComponent<Renderer>().material.mainTexture = textu;
 
 			cube_pant_left.GetComponent<Renderer>().material = matTransparent;
-			cube_pant_left.GetComponent<Renderer>().material.mainTexture = textu as Texture;
+			cube_pant_left.GetComponent<Renderer>().material.mainTexture = textu;
 	
 			cube_sleeve_right.GetComponent<Renderer>().material = matTransparent;
-			cube_sleeve_right.GetComponent<Renderer>().material.mainTexture = textu as Texture;
+			cube_sleeve_right.GetComponent<Renderer>().material.mainTexture = textu;
 	
 			cube_sleeve_left.GetComponent<Renderer>().material = matTransparent;
-			cube_sleeve_left.GetComponent<Renderer>().material.mainTexture = textu as Texture;
+			cube_sleeve_left.GetComponent<Renderer>().material.mainTexture = textu;
 	}
 	
 	//=====================================

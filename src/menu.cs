@@ -138,7 +138,7 @@ public class menu : MonoBehaviour {
 		rowSpace = rowSpace * 10;
 		rowStart = rowStart * 2;
 		
-		buttonStartPosition = new Rect ((int)Mathf.RoundToInt((Screen.width - width)/2), (int)(height * rowStart), width, fontHeight);
+		buttonStartPosition = new Rect (Mathf.RoundToInt((Screen.width - width)/2), (int)(height * rowStart), width, fontHeight);
 		
 		rowStart = rowStart + rowSpace; 
 		buttonUnlockPosition = new Rect ((Screen.width - width)/2, (int)(Screen.height * rowStart), width, fontHeight);		

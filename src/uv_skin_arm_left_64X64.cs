@@ -59,7 +59,7 @@ public class uv_skin_arm_left_64X64 : MonoBehaviour {
 			// kayma degerlerine gore secimler icin release timer 4parcaya noktasina..heryer sec diye
 			if (Time.time - GameObject.Find ("skin_inapp").GetComponent<list_skins> ().timerTouchStart < 0.25f) {
 				 
-					if (Mathf.Abs((float)Input.mousePosition.y - (float)GameObject.Find ("skin_inapp").GetComponent<list_skins> ().worldStartPoint0.y) < 60f) {
+					if (Mathf.Abs(Input.mousePosition.y - GameObject.Find ("skin_inapp").GetComponent<list_skins> ().worldStartPoint0.y) < 60f) {
 						
 				    // onizleme pozisyon gosterimi ve detay sayfasi icin skin,texture2D gonder
 					Vector3 skinPosition = transform.parent.position;
