@@ -89,12 +89,8 @@ public class uv_skin_hat : MonoBehaviour {
 			// Horizontal drift is not checked.
 			if (Mathf.Abs (Input.mousePosition.y - GameObject.Find ("skin_inapp").GetComponent<list_skins> ().worldStartPoint0.y) < 60) {
 
-				Vector3 cubePos = transform.parent.position;
-				Texture2D tex = GetComponent<Renderer> ().material.mainTexture as Texture2D;
-				GameObject head = transform.parent.gameObject;
-				GameObject hat = transform.gameObject;
 				// Passes this cube itself, not its parent, to skinDetailShow.
-				GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (hat);
+				GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (gameObject);
 			}
 		}
 	}
@@ -167,11 +163,7 @@ public class uv_skin_hat_64X64 : MonoBehaviour {
 			
 			if (Mathf.Abs (Input.mousePosition.y - GameObject.Find ("skin_inapp").GetComponent<list_skins> ().worldStartPoint0.y) < 60) {
 				
-				Vector3 cubePos = transform.parent.position;
-				Texture2D tex = GetComponent<Renderer> ().material.mainTexture as Texture2D;
-				GameObject head = transform.parent.gameObject;
-				GameObject hat = transform.gameObject;
-				GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (hat);
+				GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (gameObject);
 			}
 		}
 	}	
@@ -247,11 +239,7 @@ public class uv_skin_head : MonoBehaviour {
 
 			if (Mathf.Abs (Input.mousePosition.y - GameObject.Find ("skin_inapp").GetComponent<list_skins> ().worldStartPoint0.y) < 60) {
 
-				Vector3 cubePos = transform.parent.position;
-				Texture2D tex = GetComponent<Renderer> ().material.mainTexture as Texture2D;
-				GameObject head = transform.parent.gameObject;
-				GameObject hat = transform.gameObject;
-				GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (hat);
+				GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (gameObject);
 			}
 		}
 	}
@@ -320,11 +308,7 @@ public class uv_skin_head_64X64 : MonoBehaviour {
 			
 			if (Mathf.Abs (Input.mousePosition.y - GameObject.Find ("skin_inapp").GetComponent<list_skins> ().worldStartPoint0.y) < 60) {
 				
-				Vector3 cubePos = transform.parent.position;
-				Texture2D tex = GetComponent<Renderer> ().material.mainTexture as Texture2D;
-				GameObject head = transform.parent.gameObject;
-				GameObject hat = transform.gameObject;
-				GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (hat);
+				GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (gameObject);
 			}
 		}
 	}	
@@ -395,11 +379,7 @@ public class uv_skin_leg : MonoBehaviour {
 
 			if (Mathf.Abs (Input.mousePosition.y - GameObject.Find ("skin_inapp").GetComponent<list_skins> ().worldStartPoint0.y) < 60) {
 
-				Vector3 cubePos = transform.parent.position;
-				Texture2D tex = GetComponent<Renderer> ().material.mainTexture as Texture2D;
-				GameObject head = transform.parent.gameObject;
-				GameObject hat = transform.gameObject;
-				GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (hat);
+				GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (gameObject);
 			}
 		}
 	}
@@ -474,11 +454,7 @@ public class uv_skin_leg_left_64X64 : MonoBehaviour {
 			
 			if (Mathf.Abs (Input.mousePosition.y - GameObject.Find ("skin_inapp").GetComponent<list_skins> ().worldStartPoint0.y) < 60) {
 				
-				Vector3 cubePos = transform.parent.position;
-				Texture2D tex = GetComponent<Renderer> ().material.mainTexture as Texture2D;
-				GameObject head = transform.parent.gameObject;
-				GameObject hat = transform.gameObject;
-				GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (hat);
+				GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (gameObject);
 			}
 		}
 	}
@@ -547,11 +523,7 @@ public class uv_skin_leg_right_64X64 : MonoBehaviour {
 			
 			if (Mathf.Abs (Input.mousePosition.y - GameObject.Find ("skin_inapp").GetComponent<list_skins> ().worldStartPoint0.y) < 60) {
 				
-				Vector3 cubePos = transform.parent.position;
-				Texture2D tex = GetComponent<Renderer> ().material.mainTexture as Texture2D;
-				GameObject head = transform.parent.gameObject;
-				GameObject hat = transform.gameObject;
-				GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (hat);
+				GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (gameObject);
 			}
 		}
 	}

@@ -70,14 +70,8 @@ public class cube_jacket_64X64 : MonoBehaviour
             if (Mathf.Abs(Input.mousePosition.y - GameObject.Find("skin_inapp").GetComponent<list_skins>().worldStartPoint0.y) < 60f)
             {
 
-                Vector3 posJacket = transform.parent.position;
-                Texture2D tex_key = GetComponent<Renderer>().material.mainTexture as Texture2D;
-                GameObject jacketFace = transform.parent.gameObject;
-                GameObject cubeJacket = transform.gameObject;
-
-
                 // The cube itself is passed, so skinDetailShow receives the piece that was tapped.
-                GameObject.Find("skin_inapp").GetComponent<list_skins>().skinDetailShow(cubeJacket);
+                GameObject.Find("skin_inapp").GetComponent<list_skins>().skinDetailShow(gameObject);
             }
         }
     }

@@ -67,14 +67,8 @@ public class cube_pant_left_64X64 : MonoBehaviour
             if (Mathf.Abs(Input.mousePosition.y - GameObject.Find("skin_inapp").GetComponent<list_skins>().worldStartPoint0.y) < 60f)
             {
 
-                Vector3 posJacket = transform.parent.position;
-                Texture2D tex_key = GetComponent<Renderer>().material.mainTexture as Texture2D;
-                GameObject jacketFace = transform.parent.gameObject;
-                GameObject cubeJacket = transform.gameObject;
-
-
                 // Hands this cube to list_skins to open the detail view for it.
-                GameObject.Find("skin_inapp").GetComponent<list_skins>().skinDetailShow(cubeJacket);
+                GameObject.Find("skin_inapp").GetComponent<list_skins>().skinDetailShow(gameObject);
             }
         }
     }

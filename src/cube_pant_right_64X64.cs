@@ -66,14 +66,8 @@ public class cube_pant_right_64X64 : MonoBehaviour
             if (Mathf.Abs(Input.mousePosition.y - GameObject.Find("skin_inapp").GetComponent<list_skins>().worldStartPoint0.y) < 60f)
             {
 
-                Vector3 posJacket = transform.parent.position;
-                Texture2D tex_key = GetComponent<Renderer>().material.mainTexture as Texture2D;
-                GameObject jacketFace = transform.parent.gameObject;
-                GameObject cubeJacket = transform.gameObject;
-
-
                 // Passes this cube so the detail view is shown for the tapped piece.
-                GameObject.Find("skin_inapp").GetComponent<list_skins>().skinDetailShow(cubeJacket);
+                GameObject.Find("skin_inapp").GetComponent<list_skins>().skinDetailShow(gameObject);
             }
         }
     }

@@ -56,11 +56,7 @@ public class cube_sleeve_left_64X64 : MonoBehaviour
 	{
 		if (Time.time - GameObject.Find ("skin_inapp").GetComponent<list_skins> ().timerTouchStart < 0.25f) {
 			if (Mathf.Abs (Input.mousePosition.y - GameObject.Find ("skin_inapp").GetComponent<list_skins> ().worldStartPoint0.y) < 60) {
-				Vector3 spaan = this.transform.parent.position;
-				Texture2D mat = GetComponent<Renderer> ().material.mainTexture as Texture2D;
-				GameObject Obj = this.transform.parent.gameObject;
-				GameObject Obj1 = this.transform.gameObject;
-				GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (Obj1);
+				GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (gameObject);
 			}
 		}
 	}

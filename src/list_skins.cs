@@ -398,7 +398,6 @@ public class list_skins : MonoBehaviour
 						timer = Time.time;
 						worldDelta = touch.position - worldStartPoint;
 						
-						Vector3 worldDeltaMoved = Camera.main.ScreenToWorldPoint(new Vector3(0, worldDelta.y, 0));
 						cam.transform.Translate(0, worldDelta.y / Screen.height * frustumHeight * dragSens, 0);
 						worldStartPoint = touch.position;
 					}
@@ -491,8 +490,7 @@ public class list_skins : MonoBehaviour
 				
 				adShowed = false;
 				
-				Camera camDetail = Camera.main;
-				camDetail.transform.position = camPosBeforeZoom;
+				Camera.main.transform.position = camPosBeforeZoom;
 							
 			    buttonReturnText = "Back to menu"; 
 				buttonSaveText = "";

@@ -59,12 +59,8 @@ public class uv_skin_arm_right_64X64 : MonoBehaviour {
 					if (Mathf.Abs(Input.mousePosition.y - GameObject.Find ("skin_inapp").GetComponent<list_skins> ().worldStartPoint0.y) < 60f) {
 						
 				    // onizleme pozisyon gosterimi ve detay sayfasi icin skin,texture2D gonder
-					Vector3 skinPosition = transform.parent.position;
-                	Texture2D skinTexture = gameObject.GetComponent<Renderer>().material.mainTexture as Texture2D;
-                	GameObject skinModelGO = transform.parent.gameObject;
-					GameObject previewModelGO = this.gameObject;
 					
-					GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (previewModelGO);
+					GameObject.Find ("skin_inapp").GetComponent<list_skins> ().skinDetailShow (gameObject);
 				}
 			}			
 	}
