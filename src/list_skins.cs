@@ -236,7 +236,7 @@ public class list_skins : MonoBehaviour
 		}
 		
 		came = Camera.main;
-		came.transform.position = new Vector3(0, camMin, -7);
+		came.transform.position = new Vector3(0, camMin, camStart);
 		widthLast = Screen.width;
 		StartCoroutine(loadSkins());
 	}
