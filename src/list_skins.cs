@@ -304,9 +304,9 @@ public class list_skins : MonoBehaviour
 				interstitial.Show();
 				isInternetOn = true;
 				
-				foreach (GameObject satir in skins)
+				foreach (GameObject skin in skins)
 				{
-					satir.SetActive(false);
+					skin.SetActive(false);
 				}
 				
 				foreach ( GameObject skinsObject in GameObject.FindGameObjectsWithTag("skins"))
@@ -319,9 +319,9 @@ public class list_skins : MonoBehaviour
 			}
 			if(appPurchasedListSkins > 0)
 			{
-				foreach (GameObject satir in skins)
+				foreach (GameObject skin in skins)
 				{
-					satir.SetActive(false);
+					skin.SetActive(false);
 				}
 				foreach ( GameObject skinsObject in GameObject.FindGameObjectsWithTag("skins"))
 				{
@@ -334,9 +334,9 @@ public class list_skins : MonoBehaviour
 			}
 			else if(adShowed)
 			{
-				foreach (GameObject satir in skins)
+				foreach (GameObject skin in skins)
 				{
-					satir.SetActive(false);
+					skin.SetActive(false);
 				}
 				foreach ( GameObject skinsObject in GameObject.FindGameObjectsWithTag("skins"))
 				{
@@ -349,9 +349,9 @@ public class list_skins : MonoBehaviour
 			}
 			else
 			{
-				foreach (GameObject satir in skins)
+				foreach (GameObject skin in skins)
 				{
-					satir.SetActive(false);
+					skin.SetActive(false);
 				}
 				foreach ( GameObject skinsObject in GameObject.FindGameObjectsWithTag("skins"))
 				{
@@ -671,7 +671,7 @@ public class list_skins : MonoBehaviour
 	
 	
 	
-	public void skinDetailShow(GameObject thi)
+	public void skinDetailShow(GameObject tappedCube)
 	{
 		if(skinDetail)
 		{
@@ -681,11 +681,11 @@ public class list_skins : MonoBehaviour
 		Camera camMainDetail = Camera.main;
 		camPosBeforeZoom = camMainDetail.transform.position;
 				
-				Vector3 lastClick = thi.transform.parent.position;
+				Vector3 lastClick = tappedCube.transform.parent.position;
 
-		Texture2D skinSelectedAll = thi.GetComponent<Renderer>().material.mainTexture as Texture2D;
+		Texture2D skinSelectedAll = tappedCube.GetComponent<Renderer>().material.mainTexture as Texture2D;
 		
-        GameObject skinSelectedParent = thi.transform.parent.gameObject;
+        GameObject skinSelectedParent = tappedCube.transform.parent.gameObject;
 
 		camMainDetail.transform.position = lastClick;
 		camMainDetail.transform.position += new Vector3 (0, -1.25f, -8.0f);
@@ -710,11 +710,11 @@ public class list_skins : MonoBehaviour
 		Debug.Log("skin360Rotation===>" + skin360Rotation);
 		skin360 = skinSelectedParent;
 
-		foreach (GameObject satir in skins)
+		foreach (GameObject skin in skins)
 		{
-			if(satir != skinSelectedParent)
+			if(skin != skinSelectedParent)
 			{
-				satir.SetActive(false);
+				skin.SetActive(false);
 			}
 		}
 	}
